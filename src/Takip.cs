@@ -1,0 +1,7 @@
+namespace kuaforTakip
+{
+    class Takip
+    {
+        public static int baslangicSaati, gunSonu;
+    }
+}
