@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace kuaforTakip
@@ -42,12 +43,11 @@ namespace kuaforTakip
             string personelSoyadi = txtSoyad.Text;
             if (personelAdi != "" && personelSoyadi != "")
             {
-                personeller.Add(personelAdi + "_" + personelSoyadi);
-               
+                personeller.Add(personelAdi + "\0" + personelSoyadi);
+                kaydedilenPerssayi++;
             }
             txtAd.Clear();
             txtSoyad.Clear();
-            kaydedilenPerssayi++;
             if (kaydedilenPerssayi == kaydedilecekPersSayisi)
             {
                 pnlPers.Enabled = false;
@@ -62,20 +62,22 @@ namespace kuaforTakip
         }
         private void btnKuaforGir_Click(object sender, EventArgs e)
         {
-            if (txtKuaforAd.Text != "" && txtKuadorSifre.Text != "" && txtPersSayisi.Text != "")
+            if (txtKuaforAd.Text != "" && txtKuadorSifre.Text != "" && int.TryParse(txtPersSayisi.Text, NumberStyles.None, null, out int personelSayisi))
             {
                 string kuaforAd = txtKuaforAd.Text;
                 string kuaforSifre = txtKuadorSifre.Text;
-                int personelSayisi = Convert.ToInt32(txtPersSayisi.Text);
                 kaydedilecekPersSayisi = personelSayisi;
                 personeller = new List<String>(personelSayisi);
                
                 acilisSaati = Convert.ToInt32(nmAcilis.Value);
                 kapanisSaati = Convert.ToInt32(nmKapanis.Value);
 
-                cnn.kuaforKaydet(kuaforAd, kuaforSifre, acilisSaati, kapanisSaati);
-                pnlKuafor.Enabled = false;
-                pnlPers.Enabled = true;
+                if (cnn.kuaforKaydet(kuaforAd, kuaforSifre, acilisSaati, kapanisSaati))
+                {
+                    pnlKuafor.Enabled = false;
+                    pnlPers.Enabled = personelSayisi > 0;
+                    btnTamamla.Enabled = personelSayisi == 0;
+                }
             }
         }
 
@@ -83,7 +85,7 @@ namespace kuaforTakip
         {
             for (int i = 0; i < personeller.Count; i++)
             {
-                string[] splitPers = personeller[i].Split('_');
+                string[] splitPers = personeller[i].Split('\0');
                 cnn.kuaforPersKaydet(txtKuaforAd.Text, splitPers[0], splitPers[1]);
             }
             this.Close();

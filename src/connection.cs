@@ -16,8 +16,9 @@ namespace kuaforTakip
             return "[" + (ad ?? "").Replace("[", "").Replace("]", "") + "]";
         }
 
-        public void kuaforKaydet(string ad, string sifre, int acilis, int kapanis)
+        public bool kuaforKaydet(string ad, string sifre, int acilis, int kapanis)
         {
+            bool kaydedildi = false;
             CreateCommand = new OleDbCommand("Create Table Kuafor (id int identity(1, 1) not null, kuaforAd nvarchar(50) not null, kuaforSifre nvarchar(50) not null, acilisSaati int not null,kapanisSaati int not null)", dbConnection);
             dbConnection.Open();
             try
@@ -42,6 +43,7 @@ namespace kuaforTakip
                     SaveCommand.ExecuteNonQuery();
                     SaveCommand.Dispose();
                 CreatePersCommand.Dispose();
+                kaydedildi = true;
 
             }
             catch (Exception ex)
@@ -50,6 +52,7 @@ namespace kuaforTakip
             }
             CreateCommand.Dispose();
             dbConnection.Close();
+            return kaydedildi;
         }
 
         public void kuaforPersKaydet(string kafeAd, string ad, string soyad)
@@ -77,28 +80,35 @@ namespace kuaforTakip
             QueryCommand.Parameters.AddWithValue("@kuaforAd", (object)kuaforadi ?? DBNull.Value);
             QueryCommand.Parameters.AddWithValue("@kuaforSifre", (object)kuaforSifresi ?? DBNull.Value);
             dbConnection.Open();
-            QueryDataReader = QueryCommand.ExecuteReader();
-            if (QueryDataReader.Read())
+            try
             {
-                String kuaforAdi = QueryDataReader["kuaforAd"].ToString();
-                String kuaforSifre = QueryDataReader["kuaforSifre"].ToString();
-
-                if (kuaforAdi == kuaforadi && kuaforSifre == kuaforSifresi)
+                QueryDataReader = QueryCommand.ExecuteReader();
+                if (QueryDataReader.Read())
                 {
-                    girisDurumu = true;
-                    Takip.baslangicSaati = Convert.ToInt32(QueryDataReader["acilisSaati"]);
-                    Takip.gunSonu = Convert.ToInt32(QueryDataReader["kapanisSaati"]);
+                    String kuaforAdi = QueryDataReader["kuaforAd"].ToString();
+                    String kuaforSifre = QueryDataReader["kuaforSifre"].ToString();
+
+                    if (kuaforAdi == kuaforadi && kuaforSifre == kuaforSifresi)
+                    {
+                        girisDurumu = true;
+                        Takip.baslangicSaati = Convert.ToInt32(QueryDataReader["acilisSaati"]);
+                        Takip.gunSonu = Convert.ToInt32(QueryDataReader["kapanisSaati"]);
+                    }
+                    else
+                        girisDurumu = false;
                 }
                 else
-                    girisDurumu = false;
+                {
+                    MessageBox.Show("Kayıtlı Kuafor Bulunamadi", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
-            else
+            finally
             {
-                MessageBox.Show("Kayıtlı Kuafor Bulunamadi", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (QueryDataReader != null)
+                    QueryDataReader.Close();
+                QueryCommand.Dispose();
+                dbConnection.Close();
             }
-
-            QueryCommand.Dispose();
-            dbConnection.Close();
             return girisDurumu;
 
         }
@@ -107,18 +117,25 @@ namespace kuaforTakip
         {
             cmbxCommand = new OleDbCommand("Select *From " + tabloAdi(kafead), dbConnection);
             dbConnection.Open();
-            cmbxReader = cmbxCommand.ExecuteReader();
-            while (cmbxReader.Read())
+            try
             {
-                string perAd =cmbxReader["persAd"].ToString();
-                string perSoyad = cmbxReader["persSoyad"].ToString();
-                string perAdSoyad = perAd + " " + perSoyad;
-                cmbx.Items.Add(perAdSoyad);
-                
+                cmbxReader = cmbxCommand.ExecuteReader();
+                while (cmbxReader.Read())
+                {
+                    string perAd =cmbxReader["persAd"].ToString();
+                    string perSoyad = cmbxReader["persSoyad"].ToString();
+                    string perAdSoyad = perAd + " " + perSoyad;
+                    cmbx.Items.Add(perAdSoyad);
+                    
+                }
             }
-            cmbxCommand.Dispose();
-            cmbxReader.Close();
-            dbConnection.Close();
+            finally
+            {
+                cmbxCommand.Dispose();
+                if (cmbxReader != null)
+                    cmbxReader.Close();
+                dbConnection.Close();
+            }
         }
     }
 }
