@@ -37,7 +37,7 @@ namespace kuaforTakip
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnPersEkle_Click(object sender, EventArgs e)
         {
             string personelAdi = txtAd.Text;
             string personelSoyadi = txtSoyad.Text;
@@ -158,7 +158,7 @@ namespace kuaforTakip
             this.btnPersEkle.TabIndex = 9;
             this.btnPersEkle.Text = "Personel Ekle";
             this.btnPersEkle.UseVisualStyleBackColor = true;
-            this.btnPersEkle.Click += new System.EventHandler(this.button1_Click);
+            this.btnPersEkle.Click += new System.EventHandler(this.btnPersEkle_Click);
             // 
             // txtAd
             // 
