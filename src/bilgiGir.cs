@@ -27,7 +27,7 @@ namespace kuaforTakip
         private Button btnKuaforGir;
         private TextBox txtKuaforAd;
         private Label label6;
-        private TextBox txtKuadorSifre;
+        private TextBox txtKuaforSifre;
         private Label label7;
         private Panel pnlPers;
         private Panel pnlKuafor;
@@ -57,15 +57,15 @@ namespace kuaforTakip
 
         private void bilgiGir_Load(object sender, EventArgs e)
         {
-            txtKuadorSifre.PasswordChar ='-';  //"gizli" yazýsýnýn yerini özel karakter olarak "-" veridik.
+            txtKuaforSifre.PasswordChar ='-';  //"gizli" yazýsýnýn yerini özel karakter olarak "-" veridik.
 
         }
         private void btnKuaforGir_Click(object sender, EventArgs e)
         {
-            if (txtKuaforAd.Text != "" && txtKuadorSifre.Text != "" && int.TryParse(txtPersSayisi.Text, NumberStyles.None, null, out int personelSayisi))
+            if (txtKuaforAd.Text != "" && txtKuaforSifre.Text != "" && int.TryParse(txtPersSayisi.Text, NumberStyles.None, null, out int personelSayisi))
             {
                 string kuaforAd = txtKuaforAd.Text;
-                string kuaforSifre = txtKuadorSifre.Text;
+                string kuaforSifre = txtKuaforSifre.Text;
                 kaydedilecekPersSayisi = personelSayisi;
                 personeller = new List<String>(personelSayisi);
                
@@ -122,7 +122,7 @@ namespace kuaforTakip
             this.btnKuaforGir = new System.Windows.Forms.Button();
             this.txtKuaforAd = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.txtKuadorSifre = new System.Windows.Forms.TextBox();
+            this.txtKuaforSifre = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
             this.pnlPers = new System.Windows.Forms.Panel();
             this.pnlKuafor = new System.Windows.Forms.Panel();
@@ -272,12 +272,12 @@ namespace kuaforTakip
             this.label6.TabIndex = 15;
             this.label6.Text = "Kuaför Adı:";
             // 
-            // txtKuadorSifre
+            // txtKuaforSifre
             // 
-            this.txtKuadorSifre.Location = new System.Drawing.Point(124, 95);
-            this.txtKuadorSifre.Name = "txtKuadorSifre";
-            this.txtKuadorSifre.Size = new System.Drawing.Size(127, 20);
-            this.txtKuadorSifre.TabIndex = 4;
+            this.txtKuaforSifre.Location = new System.Drawing.Point(124, 95);
+            this.txtKuaforSifre.Name = "txtKuaforSifre";
+            this.txtKuaforSifre.Size = new System.Drawing.Size(127, 20);
+            this.txtKuaforSifre.TabIndex = 4;
             // 
             // label7
             // 
@@ -305,7 +305,7 @@ namespace kuaforTakip
             // 
             this.pnlKuafor.Controls.Add(this.label1);
             this.pnlKuafor.Controls.Add(this.label2);
-            this.pnlKuafor.Controls.Add(this.txtKuadorSifre);
+            this.pnlKuafor.Controls.Add(this.txtKuaforSifre);
             this.pnlKuafor.Controls.Add(this.nmAcilis);
             this.pnlKuafor.Controls.Add(this.label7);
             this.pnlKuafor.Controls.Add(this.nmKapanis);

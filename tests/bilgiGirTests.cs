@@ -54,7 +54,7 @@ namespace kuaforTakip.Tests
             bul<NumericUpDown>(form, "nmAcilis").Value = 9;
             bul<NumericUpDown>(form, "nmKapanis").Value = 18;
             bul<TextBox>(form, "txtKuaforAd").Text = ad;
-            bul<TextBox>(form, "txtKuadorSifre").Text = sifre;
+            bul<TextBox>(form, "txtKuaforSifre").Text = sifre;
             bul<TextBox>(form, "txtPersSayisi").Text = persSayisi;
             tikla(form, "btnKuaforGir");
             return form;
