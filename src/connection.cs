@@ -55,12 +55,12 @@ namespace kuaforTakip
             return kaydedildi;
         }
 
-        public void kuaforPersKaydet(string kafeAd, string ad, string soyad)
+        public void kuaforPersKaydet(string kuaforAd, string ad, string soyad)
         {
             try
             {
                 dbConnection.Open();
-                SavePersCommand = new OleDbCommand("insert into " + tabloAdi(kafeAd) + " (persAd,persSoyad) values (?,?)", dbConnection);
+                SavePersCommand = new OleDbCommand("insert into " + tabloAdi(kuaforAd) + " (persAd,persSoyad) values (?,?)", dbConnection);
                 SavePersCommand.Parameters.AddWithValue("@persAd", ad);
                 SavePersCommand.Parameters.AddWithValue("@persSoyad", soyad);
                 SavePersCommand.ExecuteNonQuery();
@@ -113,9 +113,9 @@ namespace kuaforTakip
 
         }
 
-        public void forCmbx(ComboBox cmbx, string kafead)
+        public void forCmbx(ComboBox cmbx, string kuaforAd)
         {
-            cmbxCommand = new OleDbCommand("Select *From " + tabloAdi(kafead), dbConnection);
+            cmbxCommand = new OleDbCommand("Select *From " + tabloAdi(kuaforAd), dbConnection);
             dbConnection.Open();
             try
             {
