@@ -57,7 +57,7 @@ namespace kuaforTakip
 
         private void bilgiGir_Load(object sender, EventArgs e)
         {
-            txtKuaforSifre.PasswordChar ='-';  //"gizli" yazýsýnýn yerini özel karakter olarak "-" veridik.
+            txtKuaforSifre.PasswordChar ='-';  //"gizli" yazısının yerini özel karakter olarak "-" verdik.
 
         }
         private void btnKuaforGir_Click(object sender, EventArgs e)
